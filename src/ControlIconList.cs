@@ -331,7 +331,7 @@ namespace PELDEBEX.Client.Icon
             }
             catch (Exception ex)
             {
-                Logger.LogError(ex, "Could not load image {Icon}.");
+                Logger.LogError(ex, "Could not load image {Icon}.", iconName);
                 // This box runs during static initialisation, so one box appears for every icon
                 // that fails, before the first control that touches this class is shown.
                 MessageBox.Show("Could not load image for icon: " + iconName);

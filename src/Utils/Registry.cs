@@ -31,7 +31,7 @@ namespace PELDEBEX.Utils.Win32
         }
     }
 
-    /// <summary>A key of the machine's registry, opened read-only.</summary>
+    /// <summary>A key of the machine's registry; its subkeys open read-only.</summary>
     public class RegistrySystemKey : IRegistryKey
     {
         private readonly RegistryKey key;

@@ -845,9 +845,12 @@ namespace PELDEBEX.Client.Icon
         public static System.Drawing.Icon ToIcon(this Image image)
         {
             // Throws InvalidCastException unless the image is a Bitmap. GetHicon creates an
-            // unmanaged icon handle, and an Icon made by FromHandle does not own that handle, so
-            // disposing the Icon does not release it.
-            return System.Drawing.Icon.FromHandle(((Bitmap) image).GetHicon());
+            // unmanaged icon handle that an Icon made by FromHandle does not own, so the Icon is
+            // cloned and the handle destroyed.
+            IntPtr hIcon = ((Bitmap) image).GetHicon();
+            System.Drawing.Icon icon = (System.Drawing.Icon) System.Drawing.Icon.FromHandle(hIcon).Clone();
+            ExtractIcon.DestroyIcon(hIcon);
+            return icon;
         }
 
         #endregion

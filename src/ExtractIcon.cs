@@ -22,8 +22,8 @@ namespace PELDEBEX.Client.Icon
         }
 
         /// <summary>
-        /// Field order and LPStr marshalling must match the ANSI layout SHGetFileInfo expects,
-        /// since the entry point is bound without a CharSet.
+        /// Field order and the inline ANSI character arrays must match the SHFILEINFOA layout
+        /// SHGetFileInfo expects, since the entry point is bound without a CharSet.
         /// </summary>
         private struct ShellFileInfo
         {
@@ -31,10 +31,10 @@ namespace PELDEBEX.Client.Icon
             public readonly int IconIndex;
             public readonly uint Attributes;
 
-            [MarshalAs(UnmanagedType.LPStr)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public readonly string DisplayName;
 
-            [MarshalAs(UnmanagedType.LPStr)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
             public readonly string TypeName;
 
 #pragma warning disable IDE0060
@@ -68,6 +68,9 @@ namespace PELDEBEX.Client.Icon
         [DllImport("comctl32.dll", EntryPoint = "ImageList_GetIcon")]
         static extern IntPtr ImageList_GetIcon(IntPtr himl, int i, uint flags);
 
+        [DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+        internal static extern bool DestroyIcon(IntPtr hIcon);
+
         private ExtractIcon()
         {
         }
@@ -99,9 +102,11 @@ namespace PELDEBEX.Client.Icon
             }
 
             // 256u is passed as the file attributes; if the call fails, IconHandle stays
-            // IntPtr.Zero.
+            // IntPtr.Zero. The bitmap is a copy, so the shell's icon handle is destroyed after it.
             SHGetFileInfo(strPath, 256u, out sh, (uint)cbFileInfo, nIconFlag);
-            return Bitmap.FromHicon(sh.IconHandle);
+            Image icon = Bitmap.FromHicon(sh.IconHandle);
+            DestroyIcon(sh.IconHandle);
+            return icon;
         }
 
         /// <summary>

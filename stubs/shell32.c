@@ -2,7 +2,8 @@
  * Stand-in for the Windows shell's SHGetFileInfo (Shell32.dll), which machines other than
  * Windows lack. It knows no file types: every path gets the same blank icon, 16x16 px for
  * SHGFI_SMALLICON, else 32x32 px. Under Mono an HICON is a libgdiplus image, so the icon is
- * made with libgdiplus. The build compiles it to libShell32.so beside the library.
+ * made with libgdiplus, and user32.c's DestroyIcon frees it. The build compiles each file to
+ * lib<Name>.so beside the library.
  */
 #include <stdint.h>
 #include <string.h>
@@ -24,10 +25,14 @@ int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, voi
 int GdipCreateHICONFromBitmap(void *bitmap, void **icon);
 int GdipDisposeImage(void *image);
 
-/* The first field of the caller's SHFILEINFO is the icon handle. */
+/* The caller's SHFILEINFOA; a size other than this one's is refused. */
 typedef struct
 {
     void *hIcon;
+    int iIcon;
+    uint32_t dwAttributes;
+    char szDisplayName[260];
+    char szTypeName[80];
 } ShellFileInfo;
 
 void *SHGetFileInfo(const char *path, uint32_t attributes, ShellFileInfo *info, uint32_t size, uint32_t flags)
@@ -37,6 +42,10 @@ void *SHGetFileInfo(const char *path, uint32_t attributes, ShellFileInfo *info, 
     void *bitmap = NULL;
     int pixels = (flags & SHGFI_SMALLICON) ? 16 : 32;
 
+    if (size != sizeof(ShellFileInfo))
+    {
+        return NULL;
+    }
     memset(info, 0, size);
     if (!(flags & SHGFI_ICON))
     {

@@ -35,7 +35,7 @@ namespace PELDEBEX.Client.Icon
         /// Project type key (1 to 25) to position in ImageList. This dictionary is read for shared
         /// projects.
         /// </summary>
-        private static readonly IDictionary<int, int> ProjectTypeIconID = new Dictionary<int, int>();
+        private static readonly IDictionary<int, int> SharedProjectTypeIDIcon = new Dictionary<int, int>();
         /// <summary>
         /// Project type key (1 to 25) to position in ImageList. This dictionary is read for owned
         /// projects.
@@ -351,7 +351,7 @@ namespace PELDEBEX.Client.Icon
         {
             get
             {
-                return ProjectTypeIconID.Count;
+                return SharedProjectTypeIDIcon.Count;
             }
         }
 
@@ -630,7 +630,7 @@ namespace PELDEBEX.Client.Icon
             for (int i = 1; i <= 25; i++)
             {
                 string iconName = "Project" + i.ToString() + "nc.png";
-                ProjectTypeIconID.Add(i, AddImageFromIconAssembly(iconName));
+                SharedProjectTypeIDIcon.Add(i, AddImageFromIconAssembly(iconName));
                 iconName = "Project" + i.ToString() + "nc.png";
                 ProjectTypeIDIcon.Add(i, AddImageFromIconAssembly(iconName));
             }
@@ -687,7 +687,7 @@ namespace PELDEBEX.Client.Icon
 
             int iconIndexShared;
 
-            if (ProjectTypeIconID.TryGetValue(iconIndex, out iconIndexShared))
+            if (SharedProjectTypeIDIcon.TryGetValue(iconIndex, out iconIndexShared))
             {
                 return iconIndexShared;
             }

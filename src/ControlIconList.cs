@@ -631,7 +631,6 @@ namespace PELDEBEX.Client.Icon
             {
                 string iconName = "Project" + i.ToString() + "nc.png";
                 SharedProjectTypeIDIcon.Add(i, AddImageFromIconAssembly(iconName));
-                iconName = "Project" + i.ToString() + "nc.png";
                 ProjectTypeIDIcon.Add(i, AddImageFromIconAssembly(iconName));
             }
 
@@ -814,7 +813,7 @@ namespace PELDEBEX.Client.Icon
         {
             // The list is replaced under CalendarIconsLock, so a reader holding the same lock sees
             // either the whole new list or none of it.
-            using (var calendarLock = TimedLock.Lock(CalendarIconsLock))
+            using (TimedLock.Lock(CalendarIconsLock))
             {
                 CalendarCategoryIcons = new ImageList { ImageSize = new Size(16, 16), ColorDepth = ColorDepth.Depth24Bit, TransparentColor = Color.Transparent };
 
@@ -835,7 +834,7 @@ namespace PELDEBEX.Client.Icon
         {
             // Reads under the same lock that guards construction of the list. The ImageList
             // indexer throws ArgumentOutOfRangeException for a position outside 0 to Count - 1.
-            using (var calendarLock = TimedLock.Lock(CalendarIconsLock))
+            using (TimedLock.Lock(CalendarIconsLock))
             {
                 return CalendarCategoryIcons.Images[index];
             }

@@ -13,11 +13,11 @@ namespace PELDEBEX.Client.Icon
 		public static ImageList ImageList;
 		/// <summary>User away.</summary>
 		public static int Away;
-		/// <summary>Chat does not disturb.</summary>
+		/// <summary>Do not disturb.</summary>
 		public static int DoNotDisturb;
 		/// <summary>Busy.</summary>
 		public static int Busy;
-		/// <summary>They be right back.</summary>
+		/// <summary>Be right back.</summary>
 		public static int BeRightBack;
 		/// <summary>The user is available.</summary>
 		public static int Available;
@@ -60,7 +60,7 @@ namespace PELDEBEX.Client.Icon
 
 		/// <summary>Adds an icon to the list.</summary>
 		/// <param name="resourceName">Name of the resource.</param>
-		/// <returns>An int.</returns>
+		/// <returns>The icon's index in the list.</returns>
 		private static int AddIcon(string resourceName)
 		{
 			return CommunicatorIconList.ImageList.Images.Add(new Bitmap(getIcon(resourceName)), Color.Transparent);
